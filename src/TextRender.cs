@@ -14,6 +14,7 @@ namespace Core.Control
 
         public TextRender()
         {
+            this.InitializeComponent();
         }
 
         protected override void OnPaint(System.Windows.Forms.PaintEventArgs e)

@@ -32,7 +32,8 @@ namespace Core.Control
                 n = (float)(this.Width / 2) - sizeF.Width / 3f - this.Font.Size * 2f;
             }
             float n2 = (float)(this.Height / 2) - sizeF.Height / 3f;
-            graphicsPath.AddString(this.TextEx ?? string.Empty, this.Font.FontFamily, (int)this.Font.Style, this.Font.Size, new System.Drawing.PointF(n, n2), new System.Drawing.StringFormat());
+            System.Drawing.StringFormat stringFormat = new System.Drawing.StringFormat();
+            graphicsPath.AddString(this.TextEx ?? string.Empty, this.Font.FontFamily, (int)this.Font.Style, this.Font.Size, new System.Drawing.PointF(n, n2), stringFormat);
             int num = 1;
             do
             {
@@ -51,7 +52,7 @@ namespace Core.Control
             solidBrush.Dispose();
             graphicsPath.Dispose();
             solidBrush2.Dispose();
-            e.Graphics.Dispose();
+            stringFormat.Dispose();
         }
 
         public enum TextAlign

@@ -35,12 +35,23 @@ public class TextRenderTests
         return c.ToArgb() != Color.Black.ToArgb();
     }
 
+    // A control derived from TextRender that draws on the same Graphics after the base paint.
+    private class Marked : TextRender
+    {
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            e.Graphics.FillRectangle(Brushes.Blue, 0, 0, 2, 2);
+        }
+    }
+
     [Fact]
     public void DrawsTextFilledWithForeColorInsideGlow()
     {
         Func<TextRender> glowText = () => new TextRender { TextEx = "Glow", ForeColor = Color.Lime, GlowColor = Color.Red };
         Assert.True(FirstColumn(glowText(), c => c.ToArgb() == Color.Lime.ToArgb()) >= 0, "no pixel of the fill colour");
         Assert.True(FirstColumn(glowText(), c => c.R > 0 && c.G == 0 && c.B == 0) >= 0, "no pixel of the glow colour");
+        Assert.Equal(0, FirstColumn(new Marked { TextEx = "Glow" }, c => c.ToArgb() == Color.Blue.ToArgb()));
     }
 
     [Fact]

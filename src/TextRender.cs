@@ -65,8 +65,7 @@ namespace Core.Control
         {
             get
             {
-                TextRender.TextAlign result = this._textAlignEx;
-                return result;
+                return this._textAlignEx;
             }
             set
             {
@@ -79,8 +78,7 @@ namespace Core.Control
         {
             get
             {
-                string result = this._textEx;
-                return result;
+                return this._textEx;
             }
             set
             {
@@ -93,8 +91,7 @@ namespace Core.Control
         {
             get
             {
-                System.Drawing.Color result = this._glowColor;
-                return result;
+                return this._glowColor;
             }
             set
             {

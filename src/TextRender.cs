@@ -37,14 +37,11 @@ namespace Core.Control
             int num = 1;
             do
             {
-                checked
-                {
-                    System.Drawing.Pen pen = new System.Drawing.Pen(System.Drawing.Color.FromArgb(32, this.GlowColor), unchecked((float)num));
-                    pen.LineJoin = System.Drawing.Drawing2D.LineJoin.Round;
-                    e.Graphics.DrawPath(pen, graphicsPath);
-                    pen.Dispose();
-                    num++;
-                }
+                System.Drawing.Pen pen = new System.Drawing.Pen(System.Drawing.Color.FromArgb(32, this.GlowColor), num);
+                pen.LineJoin = System.Drawing.Drawing2D.LineJoin.Round;
+                e.Graphics.DrawPath(pen, graphicsPath);
+                pen.Dispose();
+                num++;
             }
             while (num < 8);
             System.Drawing.SolidBrush solidBrush2 = new System.Drawing.SolidBrush(this.ForeColor);

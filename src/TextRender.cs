@@ -22,33 +22,33 @@ namespace Core.Control
             base.OnPaint(e);
             e.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
             e.Graphics.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
-            System.Drawing.SolidBrush solidBrush = new System.Drawing.SolidBrush(System.Drawing.Color.Transparent);
-            e.Graphics.FillRectangle(solidBrush, 0, 0, this.Width, this.Height);
+            System.Drawing.SolidBrush backgroundBrush = new System.Drawing.SolidBrush(System.Drawing.Color.Transparent);
+            e.Graphics.FillRectangle(backgroundBrush, 0, 0, this.Width, this.Height);
             System.Drawing.Drawing2D.GraphicsPath graphicsPath = new System.Drawing.Drawing2D.GraphicsPath();
-            System.Drawing.SizeF sizeF = e.Graphics.MeasureString(this.TextEx, this.Font);
-            float n = 0f;
+            System.Drawing.SizeF textSize = e.Graphics.MeasureString(this.TextEx, this.Font);
+            float x = 0f;
             if (this._textAlignEx == TextRender.TextAlign.Center)
             {
-                n = (float)(this.Width / 2) - sizeF.Width / 3f - this.Font.Size * 2f;
+                x = (float)(this.Width / 2) - textSize.Width / 3f - this.Font.Size * 2f;
             }
-            float n2 = (float)(this.Height / 2) - sizeF.Height / 3f;
+            float y = (float)(this.Height / 2) - textSize.Height / 3f;
             System.Drawing.StringFormat stringFormat = new System.Drawing.StringFormat();
-            graphicsPath.AddString(this.TextEx ?? string.Empty, this.Font.FontFamily, (int)this.Font.Style, this.Font.Size, new System.Drawing.PointF(n, n2), stringFormat);
-            int num = 1;
+            graphicsPath.AddString(this.TextEx ?? string.Empty, this.Font.FontFamily, (int)this.Font.Style, this.Font.Size, new System.Drawing.PointF(x, y), stringFormat);
+            int penWidth = 1;
             do
             {
-                System.Drawing.Pen pen = new System.Drawing.Pen(System.Drawing.Color.FromArgb(32, this.GlowColor), num);
+                System.Drawing.Pen pen = new System.Drawing.Pen(System.Drawing.Color.FromArgb(32, this.GlowColor), penWidth);
                 pen.LineJoin = System.Drawing.Drawing2D.LineJoin.Round;
                 e.Graphics.DrawPath(pen, graphicsPath);
                 pen.Dispose();
-                num++;
+                penWidth++;
             }
-            while (num < 8);
-            System.Drawing.SolidBrush solidBrush2 = new System.Drawing.SolidBrush(this.ForeColor);
-            e.Graphics.FillPath(solidBrush2, graphicsPath);
-            solidBrush.Dispose();
+            while (penWidth < 8);
+            System.Drawing.SolidBrush textBrush = new System.Drawing.SolidBrush(this.ForeColor);
+            e.Graphics.FillPath(textBrush, graphicsPath);
+            backgroundBrush.Dispose();
             graphicsPath.Dispose();
-            solidBrush2.Dispose();
+            textBrush.Dispose();
             stringFormat.Dispose();
         }
 
